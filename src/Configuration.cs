@@ -474,13 +474,13 @@ namespace DBControlPanel
         {
             // If the first read finds the file corrupt, the catch block backs it up and writes the
             // default file, so this second read loads those defaults. If the file is missing, no
-            // file is created, both reads fail, and the not-found message is shown twice.
+            // file is created and there is nothing to read again.
             bool success = ReadConfigurationFile();
 
             if (success)
                 return true;
 
-            success = ReadConfigurationFile();
+            success = File.Exists(CommonFunctions.ApplicationPath() + "\\Config\\HoldemManager.Config") && ReadConfigurationFile();
 
             if (success)
                 return true;
@@ -522,9 +522,7 @@ namespace DBControlPanel
             fileText.Append("<setting name=\"DateRangeSession\">" + XMLify(dateRangeSession) + "</setting>\r\n");
             fileText.Append("<setting name=\"DateRangevsPlayer\">" + XMLify(dateRangevsPlayer) + "</setting>\r\n");
             fileText.Append("<setting name=\"DateRangeResults\">" + XMLify(dateRangeResults) + "</setting>\r\n");
-            // Only '<' is escaped here. Values written with no escaping at all must never contain
-            // '&' or '<', or the next load fails to parse and the file is replaced with defaults.
-            fileText.Append("<setting name=\"LastReport\">" + lastReport.Replace("<", "&lt;") + "</setting>\r\n");
+            fileText.Append("<setting name=\"LastReport\">" + XMLify(lastReport) + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoImportFolderList\">" + XMLify(autoImportFolderList) + "</setting>\r\n");
             fileText.Append("<setting name=\"LastArchiveFolder\">" + XMLify(lastArchiveFolder) + "</setting>\r\n");
             fileText.Append("<setting name=\"LastImportFolder\">" + XMLify(lastImportFolder) + "</setting>\r\n");
@@ -532,9 +530,10 @@ namespace DBControlPanel
             // bool.ToString writes "True" or "False", and bool.Parse on read accepts these
             // case-insensitively.
             fileText.Append("<setting name=\"MinimizeToSystemTray\">" + minimizeToSystemTray.ToString() + "</setting>\r\n");
-            fileText.Append("<setting name=\"PlayerNumberFilter\">" + playerNumberFilter + "</setting>\r\n");
+            fileText.Append("<setting name=\"PlayerNumberFilter\">" + XMLify(playerNumberFilter) + "</setting>\r\n");
             fileText.Append("<setting name=\"InsertStandardizedHandHistory\">" + insertStandardizedHandHistory.ToString() + "</setting>\r\n");
-            fileText.Append("<setting name=\"ObservedHandHistorySettings\">" + observedHandHistorySettings + "</setting>\r\n");
+            fileText.Append("<setting name=\"SaveObservedHandHistories\">" + saveObservedHandHistories.ToString() + "</setting>\r\n");
+            fileText.Append("<setting name=\"ObservedHandHistorySettings\">" + XMLify(observedHandHistorySettings) + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoApplyFilterChangesToAllTabs\">" + autoApplyFilterChangesToAllTabs.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoImportHelpShown\">" + autoImportHelpShown.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoImportTimerDuration\">" + autoImportTimerDuration.ToString() + "</setting>\r\n");
@@ -544,13 +543,13 @@ namespace DBControlPanel
             fileText.Append("<setting name=\"HUDIncludeOtherLimits\">" + hudIncludeOtherLimits.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"LaunchHUDWithAutoImport\">" + launchHUDwithAutoImport.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"DisableHUDStatsWhenNoHero\">" + disableHUDWhenNoHero.ToString() + "</setting>\r\n");
-            fileText.Append("<setting name=\"HeroPlayerIDs\">" + heroPlayerIDs + "</setting>\r\n");
-            fileText.Append("<setting name=\"GraphShowdownWinnings\">" + graphShowdownWinnings + "</setting>\r\n");
-            fileText.Append("<setting name=\"GraphWinnings\">" + graphWinnings + "</setting>\r\n");
+            fileText.Append("<setting name=\"HeroPlayerIDs\">" + XMLify(heroPlayerIDs) + "</setting>\r\n");
+            fileText.Append("<setting name=\"GraphShowdownWinnings\">" + XMLify(graphShowdownWinnings) + "</setting>\r\n");
+            fileText.Append("<setting name=\"GraphWinnings\">" + XMLify(graphWinnings) + "</setting>\r\n");
             fileText.Append("<setting name=\"UseGraphicalCards\">" + useGraphicalCards + "</setting>\r\n");
-            fileText.Append("<setting name=\"GraphAllInEv\">" + graphAllInEV + "</setting>\r\n");
-            fileText.Append("<setting name=\"GraphNonShowdownWinnings\">" + graphNonShowdownWinnings + "</setting>\r\n");
-            fileText.Append("<setting name=\"GraphRakeback\">" + graphRakeback + "</setting>\r\n");
+            fileText.Append("<setting name=\"GraphAllInEv\">" + XMLify(graphAllInEV) + "</setting>\r\n");
+            fileText.Append("<setting name=\"GraphNonShowdownWinnings\">" + XMLify(graphNonShowdownWinnings) + "</setting>\r\n");
+            fileText.Append("<setting name=\"GraphRakeback\">" + XMLify(graphRakeback) + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoRefreshCurrentTabDuration\">" + autoRefreshCurrentTabDuration.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoCloseTableManager\">" + autoCloseTableManager.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"AutoRefreshReportsOnChange\">" + autoRefreshReportsOnChange.ToString() + "</setting>\r\n");
@@ -558,19 +557,19 @@ namespace DBControlPanel
             fileText.Append("<setting name=\"SolidGraph\">" + solidGraph.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"ShowWinningRowColors\">" + showWinningRowColors.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"CheckForUpdates\">" + checkForUpdates.ToString() + "</setting>\r\n");
-            fileText.Append("<setting name=\"PlayerSummaryView\">" + playerSummaryView + "</setting>\r\n");
-            fileText.Append("<setting name=\"HoldemManagerPosition\">" + holdemManagerPosition + "</setting>\r\n");
+            fileText.Append("<setting name=\"PlayerSummaryView\">" + XMLify(playerSummaryView) + "</setting>\r\n");
+            fileText.Append("<setting name=\"HoldemManagerPosition\">" + XMLify(holdemManagerPosition) + "</setting>\r\n");
             fileText.Append("<setting name=\"OngameDBDelay\">" + ongameDBDelay.ToString() + "</setting>\r\n");
             // HandsSectionFields must stay ahead of PromptsShown in the file. The PromptsShown
             // branch of the reader appends columns to handsSectionFields, and a HandsSectionFields
             // element read later would overwrite them.
-            fileText.Append("<setting name=\"HandsSectionFields\">" + handsSectionFields + "</setting>\r\n");
-            fileText.Append("<setting name=\"ReplayerSettings\">" + replayerSettings + "</setting>\r\n");
-            fileText.Append("<setting name=\"ReplayerSkinToUse\">" + replayerSkinToUse + "</setting>\r\n");
-            fileText.Append("<setting name=\"MyDayStartsAt\">" + myDayStartsAt + "</setting>\r\n");
-            fileText.Append("<setting name=\"HandRangeSettings\">" + handRangeSettings + "</setting>\r\n");
+            fileText.Append("<setting name=\"HandsSectionFields\">" + XMLify(handsSectionFields) + "</setting>\r\n");
+            fileText.Append("<setting name=\"ReplayerSettings\">" + XMLify(replayerSettings) + "</setting>\r\n");
+            fileText.Append("<setting name=\"ReplayerSkinToUse\">" + XMLify(replayerSkinToUse) + "</setting>\r\n");
+            fileText.Append("<setting name=\"MyDayStartsAt\">" + XMLify(myDayStartsAt) + "</setting>\r\n");
+            fileText.Append("<setting name=\"HandRangeSettings\">" + XMLify(handRangeSettings) + "</setting>\r\n");
             fileText.Append("<setting name=\"DailyCompiledStats\">" + dailyCompiledStats.ToString() + "</setting>\r\n");
-            fileText.Append("<setting name=\"PromptsShown\">" + promptsShown + "</setting>\r\n");
+            fileText.Append("<setting name=\"PromptsShown\">" + XMLify(promptsShown) + "</setting>\r\n");
             fileText.Append("<setting name=\"ArchiveHandTime\">" + archiveHandTime.ToString() + "</setting>\r\n");
             fileText.Append("<setting name=\"SelectedPokerGameTypeIndex\">" + selectedPokerGameIndex.ToString() + "</setting>\r\n");
             fileText.Append("</configuration>\r\n");
@@ -944,10 +943,8 @@ namespace DBControlPanel
                     }
                     else if (key == "HandsSectionFields")
                     {
-                        // This goes through the property instead of the field. That applies the
-                        // ICMDifference de-duplication and also rewrites the whole file mid-read,
-                        // using the values loaded up to this point.
-                        HandsSectionFields = setting.InnerText;
+                        // The same ICMDifference de-duplication as the property, without its save.
+                        handsSectionFields = setting.InnerText.Replace("ICMDifference,ICMDifference", "ICMDifference");
                     }
                     else if (key == "PlayerSummaryView")
                     {

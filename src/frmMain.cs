@@ -50,7 +50,7 @@ namespace DBControlPanel
             catch (Exception ex)
             {
                 //If the database is not found then attempt to attach to template1 instead
-                if (ex.Message.StartsWith("FATAL: 3D000: database") && ex.Message.EndsWith("does not exist"))
+                if (ex.Message.StartsWith("3D000: database") && ex.Message.EndsWith("does not exist"))
                 {
                     string NewConnectionString = "DATABASE=template1; SERVER=" + this.txtServer.Text + ";PORT=" + this.txtPort.Text + ";UID=" + this.txtLogin.Text + ";PWD=" + this.txtPassword.Text;
                     Npgsql.NpgsqlConnection c = new Npgsql.NpgsqlConnection();
@@ -72,7 +72,7 @@ namespace DBControlPanel
                     }
                 }
 
-                if (ex.Message.Contains("FATAL: 28000: password authentication failed"))
+                if (ex.Message.Contains("28P01: password authentication failed"))
                 {
                     System.Windows.Forms.DialogResult answer = DevComponents.DotNetBar.MessageBoxEx.Show(this, "The username and/or password was incorrect.  Would you like to have Holdem Manager configure the database to accept this login and password?", "DB Control Panel", System.Windows.Forms.MessageBoxButtons.YesNo);
                     if (answer == System.Windows.Forms.DialogResult.Yes)
@@ -102,7 +102,7 @@ namespace DBControlPanel
                         }
                     }
                 }
-                else if (ex.Message.StartsWith("Failed to establish a connection to "))
+                else if (ex.Message.StartsWith("Exception while connecting"))
                 {
                     System.Windows.Forms.DialogResult res = DevComponents.DotNetBar.MessageBoxEx.Show(this, "A connection to PostgreSQL could not be made.  Would you like to have Holdem Manager attempt to start the service?", "DB Control Panel", System.Windows.Forms.MessageBoxButtons.YesNo);
                     if (res == System.Windows.Forms.DialogResult.Yes)
@@ -486,6 +486,8 @@ namespace DBControlPanel
                 Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection();
                 conn.ConnectionString = "DATABASE=" + Database + ";" + Configuration.ConnectionStringWithoutDB;
                 conn.Open();
+                Npgsql.NpgsqlConnection UpdateConn = new Npgsql.NpgsqlConnection("DATABASE=" + Database + ";" + Configuration.ConnectionStringWithoutDB);
+                UpdateConn.Open();
                 Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand("select PKH.site_id,HH.pokerhand_ID,HH.HandHistory from pokerhands PKH,handhistories HH where PKH.PokerHand_ID = HH.PokerHand_ID and HH.standardizedhandhistory = '' and HH.HandHistory <> '' order by site_id", conn);
                 cmd.CommandTimeout = 30000;
                 cmd.CommandType = System.Data.CommandType.Text;
@@ -494,6 +496,10 @@ namespace DBControlPanel
                     Npgsql.NpgsqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
+                        Npgsql.NpgsqlCommand update = new Npgsql.NpgsqlCommand("update handhistories set standardizedhandhistory = @StandardizedHandHistory where pokerhand_id = @PokerHandID", UpdateConn);
+                        update.Parameters.AddWithValue("StandardizedHandHistory", HoldemManager.HandHistoryParser.GetStandardizedHandHistory(int.Parse(reader[0].ToString()), reader[2].ToString()));
+                        update.Parameters.AddWithValue("PokerHandID", reader[1]);
+                        update.ExecuteNonQuery();
                     }
                 }
                 catch (Exception ex)
@@ -503,6 +509,7 @@ namespace DBControlPanel
                 finally
                 {
                     conn.Close();
+                    UpdateConn.Close();
                 }
             }
             catch (Exception ex)

@@ -1,0 +1,89 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBControlPanel.Tests
+{
+    public class ConnectTests
+    {
+        public ConnectTests()
+        {
+            TestDb.Ready();
+        }
+
+        [Fact]
+        public void StartFillsTheFieldsFromTheSettingsOrTheDefaults()
+        {
+            Ui.Run(() =>
+            {
+                frmMain form = Ui.Start(Settings.Setting("ConnectionString", "SERVER=db.local;PORT=6543;UID=me;PWD=secret"));
+                Assert.Equal(new[] { "db.local", "6543", "me", "secret" }, new[] { Ui.Get<TextBox>(form, "txtServer").Text, Ui.Get<TextBox>(form, "txtPort").Text, Ui.Get<TextBox>(form, "txtLogin").Text, Ui.Get<TextBox>(form, "txtPassword").Text });
+                form = Ui.Start();
+                Assert.Equal(new[] { "127.0.0.1", "5432", "postgres", "postgrespass" }, new[] { Ui.Get<TextBox>(form, "txtServer").Text, Ui.Get<TextBox>(form, "txtPort").Text, Ui.Get<TextBox>(form, "txtLogin").Text, Ui.Get<TextBox>(form, "txtPassword").Text });
+            });
+        }
+
+        [Fact]
+        public void ConnectSavesTheServerAndListsTheDatabasesByKind()
+        {
+            Ui.Run(() =>
+            {
+                frmMain form = Ui.Connect(Settings.Setting("CurrentDatabase", "dbcp_hm"));
+                Assert.Contains("<setting name=\"ConnectionString\">" + TestDb.Server + "</setting>", File.ReadAllText(Settings.ConfigFile));
+                Assert.Contains("dbcp_hm  (Holdem Manager) *** DEFAULT DATABASE ***", Ui.Items(form));
+                Assert.Contains("dbcp_beta  (Holdem Manager Beta)", Ui.Items(form));
+                Assert.Contains("dbcp_pt  (Poker Tracker)", Ui.Items(form));
+                Assert.Contains("dbcp_none  (unknown)", Ui.Items(form));
+                Assert.True(Ui.Get<Button>(form, "butLaunchHoldemManager").Enabled);
+            });
+        }
+
+        [Fact]
+        public void SetAsDefaultSavesAMainProgramDatabaseAndRefusesOthers()
+        {
+            var boxes = Ui.Run(() =>
+            {
+                frmMain form = Ui.Connect();
+                Assert.False(Ui.Get<Button>(form, "butLaunchHoldemManager").Enabled);
+                Ui.Select(form, "dbcp_hm  (Holdem Manager)");
+                Ui.Click(form, "butMakeDefault");
+                Assert.Contains("dbcp_hm  (Holdem Manager) *** DEFAULT DATABASE ***", Ui.Items(form));
+                Assert.True(Ui.Get<Button>(form, "butLaunchHoldemManager").Enabled);
+                Ui.Select(form, "dbcp_beta  (Holdem Manager Beta)");
+                Ui.Click(form, "butMakeDefault");
+            }, "OK");
+            Assert.Equal(new[] { "You can only make Holdem Manager databases the default database." }, boxes);
+            Assert.Contains("<setting name=\"CurrentDatabase\">dbcp_hm</setting>", File.ReadAllText(Settings.ConfigFile));
+        }
+
+        [Fact]
+        public void ConnectFailuresTakeTheirOwnBranches()
+        {
+            Ui.Run(() =>
+            {
+                // A login with no database of its name falls back to template1.
+                frmMain form = Ui.Start(Settings.Setting("ConnectionString", "SERVER=127.0.0.1;PORT=5432;UID=dbcp_user;PWD=dbcp_pass"));
+                Ui.Click(form, "butTestConnection");
+                Assert.False(Ui.Get<Control>(form, "PanelConnect").Visible);
+                Assert.Contains("dbcp_hm  (Holdem Manager)", Ui.Items(form));
+                Assert.Equal("DATABASE=;SERVER=127.0.0.1;PORT=5432;UID=dbcp_user;PWD=dbcp_pass", Configuration.ConnectionString);
+            });
+            var boxes = Ui.Run(() =>
+            {
+                frmMain form = Ui.Start(Settings.Setting("ConnectionString", "SERVER=127.0.0.1;PORT=5432;UID=postgres;PWD=wrong"));
+                Ui.Click(form, "butTestConnection");
+                Ui.Get<TextBox>(form, "txtPassword").Text = "postgrespass";
+                Ui.Get<TextBox>(form, "txtPort").Text = "1";
+                Ui.Click(form, "butTestConnection");
+                Assert.True(Ui.Get<Control>(form, "PanelConnect").Visible);
+            }, "Yes", "OK", "Yes", "OK");
+            Assert.Equal(new[]
+            {
+                "The username and/or password was incorrect.  Would you like to have Holdem Manager configure the database to accept this login and password?",
+                "Sorry, Holdem Manager was unable to make this change",
+                "A connection to PostgreSQL could not be made.  Would you like to have Holdem Manager attempt to start the service?",
+                "Sorry, Holdem Manager was unable to start the service",
+            }, boxes);
+        }
+    }
+}
