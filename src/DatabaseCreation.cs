@@ -24,8 +24,8 @@ namespace DBControlPanel
         {
             try
             {
-                // template0 is copied rather than template1, which the panel's own pooled
-                // connections may hold open.
+                // template0 is copied rather than template1: no one connects to it, so pooled
+                // connections to template1 (the panel's own after its fallback) cannot block the copy.
                 Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(ConnectionString);
                 conn.Open();
                 try
