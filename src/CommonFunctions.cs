@@ -24,7 +24,15 @@ namespace DBControlPanel
 
         public static void LaunchBrowser(string URL)
         {
-            System.Diagnostics.Process.Start(URL);
+            // Mono cannot shell-execute a URL; on Linux the desktop's xdg-open hands it to the default browser.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", URL);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(URL);
+            }
         }
     }
 }

@@ -401,7 +401,7 @@ namespace DBControlPanel
                     this.PerformExport(DBName);
                     this.Enabled = true;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + @"\HandHistoryExport_" + DBName + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                    DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + @"\HandHistoryExport_" + new string(Array.FindAll(DBName.ToCharArray(), char.IsLetterOrDigit)) + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
                 }
             }
             else

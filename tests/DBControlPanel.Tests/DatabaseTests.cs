@@ -50,7 +50,7 @@ namespace DBControlPanel.Tests
                 Ui.Select(form, "dbcp_hands  (Holdem Manager)");
                 Ui.Click(form, "butExportHands");
             }, "Yes", "OK");
-            Assert.Equal("All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + "\\HandHistoryExport_dbcp_hands folder", boxes[1]);
+            Assert.Equal("All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + "\\HandHistoryExport_dbcphands folder", boxes[1]);
             Assert.Equal(new[] { "File1.txt", "File2.txt", "File3.txt" }, Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName));
             // The hands of one file come in no set order.
             Assert.Equal(new[] { "", "Hand one\n  seat 1  ", "Hand two" }, File.ReadAllText(folder + "/File1.txt").Split(new[] { "\r\n\r\n" }, StringSplitOptions.None).OrderBy(hand => hand));
