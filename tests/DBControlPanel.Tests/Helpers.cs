@@ -137,17 +137,14 @@ namespace DBControlPanel.Tests
                 "insert into handhistories values (1, 'Hand one\n  seat 1  ', ''), (2, 'Hand two', 'kept'), (3, 'Hand three', ''), (4, 'Hand four', '');");
         }
 
+        /// <summary>Makes the databases once, in the static constructor, before the first test that needs them.</summary>
         public static void Ready()
         {
         }
 
         public static void Sql(string database, string sql)
         {
-            using (Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection("DATABASE=" + database + ";" + Server))
-            {
-                conn.Open();
-                new Npgsql.NpgsqlCommand(sql, conn).ExecuteNonQuery();
-            }
+            Scalar(database, sql);
         }
 
         public static object Scalar(string database, string sql)
