@@ -26,28 +26,8 @@ namespace DBControlPanel
             {
                 // template0 is copied rather than template1: no one connects to it, so pooled
                 // connections to template1 (the panel's own after its fallback) cannot block the copy.
-                Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(ConnectionString);
-                conn.Open();
-                try
-                {
-                    new Npgsql.NpgsqlCommand("create database " + QuoteIdentifier(DatabaseName) + " owner " + QuoteIdentifier(Login) + " template template0", conn).ExecuteNonQuery();
-                }
-                finally
-                {
-                    conn.Close();
-                }
-
-                conn = new Npgsql.NpgsqlConnection("DATABASE=" + DatabaseName + ";" + ConnectionString.Substring(ConnectionString.IndexOf("SERVER=")));
-                conn.Open();
-                try
-                {
-                    new Npgsql.NpgsqlCommand(Schema, conn).ExecuteNonQuery();
-                }
-                finally
-                {
-                    conn.Close();
-                }
-
+                Execute(ConnectionString, "create database " + QuoteIdentifier(DatabaseName) + " owner " + QuoteIdentifier(Login) + " template template0");
+                Execute("DATABASE=" + DatabaseName + ";" + ConnectionString.Substring(ConnectionString.IndexOf("SERVER=")), Schema);
                 return true;
             }
             catch (Exception ex)
@@ -57,7 +37,21 @@ namespace DBControlPanel
             }
         }
 
-        private static string QuoteIdentifier(string Name)
+        private static void Execute(string ConnectionString, string SQL)
+        {
+            Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(ConnectionString);
+            conn.Open();
+            try
+            {
+                new Npgsql.NpgsqlCommand(SQL, conn).ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+
+        internal static string QuoteIdentifier(string Name)
         {
             return "\"" + Name.Replace("\"", "\"\"") + "\"";
         }

@@ -26,7 +26,7 @@ namespace DBControlPanel
                 conn.Open();
                 try
                 {
-                    Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand("reindex database \"" + conn.Database.Replace("\"", "\"\"") + "\"", conn);
+                    Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand("reindex database " + DatabaseCreation.QuoteIdentifier(conn.Database), conn);
                     cmd.CommandTimeout = 30000;
                     cmd.ExecuteNonQuery();
                 }

@@ -9,7 +9,7 @@ namespace DBControlPanel.Tests
 
         private static bool Load(string settings)
         {
-            File.WriteAllText(Settings.ConfigFile, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\r\n<configuration>\r\n" + settings + "</configuration>\r\n");
+            Settings.Write(settings);
             return Configuration.InitializeConfiguration();
         }
 

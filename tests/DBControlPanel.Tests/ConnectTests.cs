@@ -11,15 +11,20 @@ namespace DBControlPanel.Tests
             TestDb.Ready();
         }
 
+        private static string[] Fields(frmMain form)
+        {
+            return new[] { Ui.Get<TextBox>(form, "txtServer").Text, Ui.Get<TextBox>(form, "txtPort").Text, Ui.Get<TextBox>(form, "txtLogin").Text, Ui.Get<TextBox>(form, "txtPassword").Text };
+        }
+
         [Fact]
         public void StartFillsTheFieldsFromTheSettingsOrTheDefaults()
         {
             Ui.Run(() =>
             {
                 frmMain form = Ui.Start(Settings.Setting("ConnectionString", "SERVER=db.local;PORT=6543;UID=me;PWD=secret"));
-                Assert.Equal(new[] { "db.local", "6543", "me", "secret" }, new[] { Ui.Get<TextBox>(form, "txtServer").Text, Ui.Get<TextBox>(form, "txtPort").Text, Ui.Get<TextBox>(form, "txtLogin").Text, Ui.Get<TextBox>(form, "txtPassword").Text });
+                Assert.Equal(new[] { "db.local", "6543", "me", "secret" }, Fields(form));
                 form = Ui.Start();
-                Assert.Equal(new[] { "127.0.0.1", "5432", "postgres", "postgrespass" }, new[] { Ui.Get<TextBox>(form, "txtServer").Text, Ui.Get<TextBox>(form, "txtPort").Text, Ui.Get<TextBox>(form, "txtLogin").Text, Ui.Get<TextBox>(form, "txtPassword").Text });
+                Assert.Equal(new[] { "127.0.0.1", "5432", "postgres", "postgrespass" }, Fields(form));
             });
         }
 

@@ -73,7 +73,7 @@ namespace DBControlPanel.Tests
         /// <summary>Shows the panel as the start does, with a settings file of the given settings (none saved, else).</summary>
         public static frmMain Start(string settings = "")
         {
-            File.WriteAllText(Settings.ConfigFile, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\r\n<configuration>\r\n" + Settings.Setting("ConnectionString", "") + Settings.Setting("CurrentDatabase", "") + settings + "</configuration>\r\n");
+            Settings.Write(Settings.Setting("ConnectionString", "") + Settings.Setting("CurrentDatabase", "") + settings);
             frmMain form = new frmMain();
             form.Show();
             return form;
@@ -102,6 +102,11 @@ namespace DBControlPanel.Tests
     static class Settings
     {
         public static readonly string ConfigFile = CommonFunctions.ApplicationPath() + "/Config/HoldemManager.Config";
+
+        public static void Write(string settings)
+        {
+            File.WriteAllText(ConfigFile, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\r\n<configuration>\r\n" + settings + "</configuration>\r\n");
+        }
 
         public static string Setting(string name, string value)
         {
