@@ -65,9 +65,9 @@ namespace DBControlPanel
                         SetupControlPanel();
                         return;
                     }
-                    catch (Exception)
+                    catch (Exception TemplateException)
                     {
-                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "Connection Error: " + ex.Message, "DB Control Panel");
+                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "Connection Error: " + TemplateException.Message, "DB Control Panel");
                         return;
                     }
                 }
@@ -81,10 +81,34 @@ namespace DBControlPanel
                         {
                             string PostgreSQLPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + @"\PostgreSQL\";
                             string[] VersionFolders = System.IO.Directory.GetDirectories(PostgreSQLPath);
-                            foreach (string VersionFolder in VersionFolders)
+                            System.Collections.Generic.List<string> HbaConfs = new System.Collections.Generic.List<string>();
+                            // Trust lasts only while the login is given the password entered; then each file is as it was.
+                            try
                             {
-                                string HbaConf = System.IO.File.ReadAllText(VersionFolder + @"\data\pg_hba.conf");
-                                System.IO.File.WriteAllText(VersionFolder + @"\data\pg_hba.conf", HbaConf.Replace("md5", "trust"));
+                                foreach (string VersionFolder in VersionFolders)
+                                {
+                                    string HbaConf = System.IO.File.ReadAllText(VersionFolder + @"\data\pg_hba.conf");
+                                    HbaConfs.Add(HbaConf);
+                                    System.IO.File.WriteAllText(VersionFolder + @"\data\pg_hba.conf", HbaConf.Replace("md5", "trust"));
+                                }
+
+                                if (VersionFolders.Length > 0)
+                                {
+                                    using (Npgsql.NpgsqlConnection c = new Npgsql.NpgsqlConnection("DATABASE=template1; SERVER=" + this.txtServer.Text + ";PORT=" + this.txtPort.Text + ";UID=" + this.txtLogin.Text))
+                                    {
+                                        c.Open();
+                                        Npgsql.NpgsqlCommand AlterRole = new Npgsql.NpgsqlCommand("select 'alter role ' || quote_ident(current_user) || ' password ' || quote_literal(@Password)", c);
+                                        AlterRole.Parameters.AddWithValue("Password", this.txtPassword.Text);
+                                        new Npgsql.NpgsqlCommand(AlterRole.ExecuteScalar().ToString(), c).ExecuteNonQuery();
+                                    }
+                                }
+                            }
+                            finally
+                            {
+                                for (int i = 0; i < HbaConfs.Count; i++)
+                                {
+                                    System.IO.File.WriteAllText(VersionFolders[i] + @"\data\pg_hba.conf", HbaConfs[i]);
+                                }
                             }
 
                             if (VersionFolders.Length > 0)
@@ -163,7 +187,16 @@ namespace DBControlPanel
             }
 
             this.liDBNames.Items.Clear();
-            System.Data.DataTable dt = DatabaseHelper.GetDataTable("select datname from pg_database;", conn);
+            System.Data.DataTable dt;
+            try
+            {
+                dt = DatabaseHelper.GetDataTable("select datname from pg_database;", conn);
+            }
+            finally
+            {
+                conn.Close();
+            }
+
             foreach (System.Data.DataRow r in dt.Rows)
             {
                 string result = r["datname"].ToString();
@@ -193,14 +226,13 @@ namespace DBControlPanel
                     }
                 }
             }
-            conn.Close();
         }
 
         private void GetDatabase(string DBName)
         {
+            Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection();
             try
             {
-                Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection();
                 conn.ConnectionString = "DATABASE=" + DBName + "; SERVER=" + this.ServerName + ";PORT=" + this.Port + ";UID=" + this.Login + ";PWD=" + this.Password;
                 conn.Open();
                 System.Data.DataTable dt = DatabaseHelper.GetDataTable("SELECT tablename FROM pg_tables WHERE tablename !~* 'pg_*'", conn);
@@ -261,12 +293,14 @@ namespace DBControlPanel
                         }
                     }
                 }
-
-                conn.Close();
             }
             catch (Exception ex)
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, "Error when connecting to " + DBName + " database: " + ex.Message, "DB Control Panel");
+            }
+            finally
+            {
+                conn.Close();
             }
         }
 
@@ -398,10 +432,13 @@ namespace DBControlPanel
                     this.Enabled = false;
                     string DBName = this.liDBNames.SelectedItem.ToString();
                     DBName = DBName.Substring(0, DBName.LastIndexOf("  ("));
-                    this.PerformExport(DBName);
+                    bool Exported = this.PerformExport(DBName);
                     this.Enabled = true;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + @"\HandHistoryExport_" + new string(Array.FindAll(DBName.ToCharArray(), char.IsLetterOrDigit)) + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                    if (Exported)
+                    {
+                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + @"\HandHistoryExport_" + new string(Array.FindAll(DBName.ToCharArray(), char.IsLetterOrDigit)) + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                    }
                 }
             }
             else
@@ -421,10 +458,13 @@ namespace DBControlPanel
                     this.Enabled = false;
                     string DBName = this.liDBNames.SelectedItem.ToString();
                     DBName = DBName.Substring(0, DBName.LastIndexOf("  ("));
-                    this.PerformXMLRebuild(DBName);
+                    bool Rebuilt = this.PerformXMLRebuild(DBName);
                     this.Enabled = true;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    DevComponents.DotNetBar.MessageBoxEx.Show(this, "Conversion completed.", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                    if (Rebuilt)
+                    {
+                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "Conversion completed.", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                    }
                 }
             }
             else
@@ -470,6 +510,7 @@ namespace DBControlPanel
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("Error reading data: " + ex.Message);
+                throw;
             }
             finally
             {
@@ -479,7 +520,7 @@ namespace DBControlPanel
             System.IO.File.AppendAllText(Filename, HandHistories.ToString());
         }
 
-        private void PerformXMLRebuild(string Database)
+        private bool PerformXMLRebuild(string Database)
         {
             try
             {
@@ -501,6 +542,8 @@ namespace DBControlPanel
                         update.Parameters.AddWithValue("PokerHandID", reader[1]);
                         update.ExecuteNonQuery();
                     }
+
+                    return true;
                 }
                 catch (Exception ex)
                 {
@@ -516,9 +559,11 @@ namespace DBControlPanel
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, "An Error Occurred Retrieving the Hand ID's: " + ex.Message, "DB Control Panel");
             }
+
+            return false;
         }
 
-        private void PerformExport(string Database)
+        private bool PerformExport(string Database)
         {
             try
             {
@@ -582,6 +627,8 @@ namespace DBControlPanel
                     {
                         this.BuildFileFromHandHistories(HandIDs.Remove(HandIDs.Length - 1, 1).ToString(), ExportPath + @"\File" + FileNumber.ToString() + ".txt", Database);
                     }
+
+                    return true;
                 }
                 catch (Exception ex)
                 {
@@ -596,6 +643,8 @@ namespace DBControlPanel
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, "An Error Occurred Retrieving the Hand ID's: " + ex.Message, "DB Control Panel");
             }
+
+            return false;
         }
 
         private void butFixIndexes_Click(object sender, System.EventArgs e)

@@ -73,6 +73,11 @@ namespace DBControlPanel.Tests
                 Assert.Contains("dbcp_hm  (Holdem Manager)", Ui.Items(form));
                 Assert.Equal("DATABASE=;SERVER=127.0.0.1;PORT=5432;UID=dbcp_user;PWD=dbcp_pass", Configuration.ConnectionString);
             });
+            // The server here does not read this pg_hba.conf, so the login still needs its password; the file must be left as it was.
+            string hbaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "/PostgreSQL";
+            string hba = "host all all 127.0.0.1/32 md5\n";
+            Directory.CreateDirectory(hbaFolder + "/15/data");
+            File.WriteAllText(hbaFolder + "/15/data/pg_hba.conf", hba);
             var boxes = Ui.Run(() =>
             {
                 frmMain form = Ui.Start(Settings.Setting("ConnectionString", "SERVER=127.0.0.1;PORT=5432;UID=postgres;PWD=wrong"));
@@ -82,6 +87,9 @@ namespace DBControlPanel.Tests
                 Ui.Click(form, "butTestConnection");
                 Assert.True(Ui.Get<Control>(form, "PanelConnect").Visible);
             }, "Yes", "OK", "Yes", "OK");
+            string hbaAfter = File.ReadAllText(hbaFolder + "/15/data/pg_hba.conf");
+            Directory.Delete(hbaFolder, true);
+            Assert.Equal(hba, hbaAfter);
             Assert.Equal(new[]
             {
                 "The username and/or password was incorrect.  Would you like to have Holdem Manager configure the database to accept this login and password?",
