@@ -351,8 +351,7 @@ namespace DBControlPanel
             Status.Close();
             if (res)
             {
-                string string1 = DBname;
-                Configuration.CurrentDatabase = string1;
+                Configuration.CurrentDatabase = DBname;
                 this.InitializeDatabaseList();
                 this.butLaunchHoldemManager.Enabled = true;
             }
@@ -363,35 +362,35 @@ namespace DBControlPanel
         {
             this.Height = 277;
             Configuration.InitializeConfiguration();
-            string ConnectionString1 = Configuration.ConnectionString;
-            string ServerName1 = CommonFunctions.GetBetween(ConnectionString1, "SERVER=", ";");
-            if (ServerName1 == "")
+            string ConnectionString = Configuration.ConnectionString;
+            string ServerName = CommonFunctions.GetBetween(ConnectionString, "SERVER=", ";");
+            if (ServerName == "")
             {
-                ServerName1 = "127.0.0.1";
+                ServerName = "127.0.0.1";
             }
 
-            string Login1 = CommonFunctions.GetBetween(ConnectionString1, "UID=", ";");
-            if (Login1 == "")
+            string Login = CommonFunctions.GetBetween(ConnectionString, "UID=", ";");
+            if (Login == "")
             {
-                Login1 = "postgres";
+                Login = "postgres";
             }
 
-            string Password1 = CommonFunctions.GetBetween(ConnectionString1, "PWD=");
-            if (Password1 == "")
+            string Password = CommonFunctions.GetBetween(ConnectionString, "PWD=");
+            if (Password == "")
             {
-                Password1 = "postgrespass";
+                Password = "postgrespass";
             }
 
-            string Port1 = CommonFunctions.GetBetween(ConnectionString1, "PORT=", ";");
-            if (Port1 == "")
+            string Port = CommonFunctions.GetBetween(ConnectionString, "PORT=", ";");
+            if (Port == "")
             {
-                Port1 = "5432";
+                Port = "5432";
             }
 
-            this.ServerName = ServerName1;
-            this.Port = Port1;
-            this.Password = Password1;
-            this.Login = Login1;
+            this.ServerName = ServerName;
+            this.Port = Port;
+            this.Password = Password;
+            this.Login = Login;
             this.txtServer.Text = this.ServerName;
             this.txtPort.Text = this.Port;
             this.txtPassword.Text = this.Password;
