@@ -648,7 +648,7 @@ namespace DBControlPanel
                 {
                     // A setting element with no name attribute throws here, and the whole file is
                     // then handled as corrupt.
-                    string key = setting.Attributes["name"].Value.ToString();
+                    string key = setting.Attributes["name"].Value;
                     if (key == "ConnectionString")
                     {
                         connectionString = setting.InnerText;
@@ -660,21 +660,21 @@ namespace DBControlPanel
                     else if (key == "CurrentFilter")
                     {
                         //support for old db configs
-                        String k = setting.InnerText;
+                        String filter = setting.InnerText;
                         // Legacy single-filter key. Its value is copied to all seven tab filters,
                         // and an empty value becomes the default filter. A per-tab key that
                         // appears later in the file overrides the copy for that tab.
-                        if (k == "")
+                        if (filter == "")
                         {
-                            k = "IsTourney,IsTourney,EqualTo,false,True\r\nPokerGameType,PokerGameType,In,0~1~2,True";
+                            filter = "IsTourney,IsTourney,EqualTo,false,True\r\nPokerGameType,PokerGameType,In,0~1~2,True";
                         }
-                        currentReportFilter = k;
-                        currentVsPlayerFilter = k;
-                        currentSessionFilter = k;
-                        currentHandsFilter = k;
-                        currentGraphsFilter = k;
-                        currentPreflopFilter = k;
-                        currentResultsFilter = k;
+                        currentReportFilter = filter;
+                        currentVsPlayerFilter = filter;
+                        currentSessionFilter = filter;
+                        currentHandsFilter = filter;
+                        currentGraphsFilter = filter;
+                        currentPreflopFilter = filter;
+                        currentResultsFilter = filter;
                     }
                     else if (key == "CurrentReportFilter")
                     {
@@ -1047,9 +1047,9 @@ namespace DBControlPanel
                 return false;
             }
             List<string> importList = AutoImportFolderAsList;
-            foreach (var i in importList)
+            foreach (var importInfo in importList)
             {
-                string[] dir_info = i.Split(',');
+                string[] dir_info = importInfo.Split(',');
                 if (dir_info.Length < 4)
                 {
                     return true;
