@@ -431,12 +431,12 @@ namespace DBControlPanel
                     this.Enabled = false;
                     string DBName = this.liDBNames.SelectedItem.ToString();
                     DBName = DBName.Substring(0, DBName.LastIndexOf("  ("));
-                    bool Exported = this.PerformExport(DBName);
+                    string ExportPath = this.PerformExport(DBName);
                     this.Enabled = true;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    if (Exported)
+                    if (ExportPath != null)
                     {
-                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + CommonFunctions.ApplicationPath() + @"\HandHistoryExport_" + new string(Array.FindAll(DBName.ToCharArray(), char.IsLetterOrDigit)) + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
+                        DevComponents.DotNetBar.MessageBoxEx.Show(this, "All hand histories have been exported to the " + ExportPath + " folder", "Holdem Manager", System.Windows.Forms.MessageBoxButtons.OK);
                     }
                 }
             }
@@ -562,7 +562,7 @@ namespace DBControlPanel
             return false;
         }
 
-        private bool PerformExport(string Database)
+        private string PerformExport(string Database)
         {
             try
             {
@@ -627,7 +627,7 @@ namespace DBControlPanel
                         this.BuildFileFromHandHistories(HandIDs.Remove(HandIDs.Length - 1, 1).ToString(), ExportPath + @"\File" + FileNumber.ToString() + ".txt", Database);
                     }
 
-                    return true;
+                    return ExportPath;
                 }
                 catch (Exception ex)
                 {
@@ -643,7 +643,7 @@ namespace DBControlPanel
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, "An Error Occurred Retrieving the Hand ID's: " + ex.Message, "DB Control Panel");
             }
 
-            return false;
+            return null;
         }
 
         private void butFixIndexes_Click(object sender, System.EventArgs e)
