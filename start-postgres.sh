@@ -8,5 +8,9 @@ if ! command -v pg_ctlcluster >/dev/null; then
 fi
 version=$(ls /usr/lib/postgresql | sort -n | tail -n 1)
 pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main >/dev/null
-pg_ctlcluster "$version" main status >/dev/null || pg_ctlcluster "$version" main start
+# A server that was killed leaves its lock files, whose process number another process may hold now.
+if ! pg_isready -q; then
+    rm -f "/var/lib/postgresql/$version/main/postmaster.pid" /var/run/postgresql/.s.PGSQL.5432.lock
+    pg_ctlcluster "$version" main start
+fi
 su postgres -c "psql -q -c \"alter user postgres password 'postgrespass'\""
