@@ -1,4 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +63,29 @@ namespace DBControlPanel.Tests
             }, "OK");
             Assert.Equal(new[] { "You can only make Holdem Manager databases the default database." }, boxes);
             Assert.Contains("<setting name=\"CurrentDatabase\">dbcp_hm</setting>", File.ReadAllText(Settings.ConfigFile));
+        }
+
+        [Fact]
+        public void TheInstallInstructionsLinkOpensItsPageInTheBrowser()
+        {
+            string opened = Path.GetTempFileName();
+            File.Delete(opened);
+            string browser = opened + ".sh";
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
+            Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            Ui.Run(() =>
+            {
+                LinkLabel link = Ui.Get<LinkLabel>(Ui.Start(), "llpostgre");
+                link.GetType().GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            });
+            Environment.SetEnvironmentVariable("BROWSER", null);
+            for (int i = 0; i < 50 && !File.Exists(opened); i++)
+                Thread.Sleep(200);
+            string url = File.ReadAllText(opened);
+            File.Delete(opened);
+            File.Delete(browser);
+            Assert.Equal("http://www.support.example/faq/afmmain.aspx?faqid=176\n", url);
         }
 
         [Fact]
